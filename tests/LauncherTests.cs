@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using Facebook.Unity;
+using UnityEngine;
+using Xunit;
+
+// Each test starts on an Android device that has not been asked yet.
+public class LauncherTests {
+
+	public LauncherTests(){
+		Application.platform = RuntimePlatform.Android;
+		AndroidRuntimePermissions.state = AndroidRuntimePermissions.Permission.ShouldAsk;
+		AndroidRuntimePermissions.userDenies = false;
+	}
+
+	[Fact]
+	public void DeepLinkQueryLandsInOffer(){
+		FB.deferredLink = "myapp://open?a=1&b=x y";
+		var view = Program.Launch();
+		Assert.Equal("https://offer.example/?a=1&b=x+y", view.loadedUrl);
+		Assert.True(view.showSpinner);
+		Assert.False(view.OnShouldClose(view));
+	}
+
+	[Fact]
+	public void EmptyLinkLoadsOfferAsItIs(){
+		FB.deferredLink = "";
+		Assert.Equal("https://offer.example/", Program.Launch().loadedUrl);
+	}
+
+	[Fact]
+	public void DenialStopsStartupAndOnlyAndroidIsAsked(){
+		FB.deferredLink = "";
+		AndroidRuntimePermissions.userDenies = true;
+		var output = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(output);
+		var view = Program.Launch();
+		Console.SetOut(stdout);
+		Assert.Null(view.loadedUrl);
+		Assert.Contains("Toast: Please allow all necessary permissions", output.ToString());
+		Assert.Contains("The app's settings open", output.ToString());
+
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		AndroidRuntimePermissions.state = AndroidRuntimePermissions.Permission.ShouldAsk;
+		Assert.Equal("https://offer.example/", Program.Launch().loadedUrl);
+	}
+}
