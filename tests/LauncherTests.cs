@@ -42,7 +42,6 @@ public class LauncherTests {
 		Assert.Contains("The app's settings open", output.ToString());
 
 		Application.platform = RuntimePlatform.IPhonePlayer;
-		AndroidRuntimePermissions.state = AndroidRuntimePermissions.Permission.ShouldAsk;
 		Assert.Equal("https://offer.example/", Program.Launch().loadedUrl);
 	}
 }
