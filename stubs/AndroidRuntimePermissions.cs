@@ -14,7 +14,6 @@ public static class AndroidRuntimePermissions {
 	}
 
 	public static void RequestPermissions(string[] permissions){
-		Console.WriteLine("Asks for " + String.Join(", ", permissions));
 		state = userDenies ? Permission.Denied : Permission.Granted;
 	}
 

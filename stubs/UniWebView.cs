@@ -4,9 +4,7 @@ using System;
 
 public class UniWebView {
 
-	public delegate bool ShouldCloseDelegate(UniWebView view);
-
-	public ShouldCloseDelegate OnShouldClose;
+	public Func<UniWebView, bool> OnShouldClose;
 	public bool showSpinner;
 	public string loadedUrl;
 

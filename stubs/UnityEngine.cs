@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: only what LauncherScript calls. The device is Android unless
-// a test sets another platform.
+// Stand-in for the Unity engine: only what LauncherScript calls.
 using System;
 
 namespace UnityEngine {

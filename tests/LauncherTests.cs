@@ -4,7 +4,6 @@ using Facebook.Unity;
 using UnityEngine;
 using Xunit;
 
-// Each test starts on an Android device that has not been asked yet.
 public class LauncherTests {
 
 	public LauncherTests(){
@@ -33,10 +32,8 @@ public class LauncherTests {
 		FB.deferredLink = "";
 		AndroidRuntimePermissions.userDenies = true;
 		var output = new StringWriter();
-		var stdout = Console.Out;
 		Console.SetOut(output);
 		var view = Program.Launch();
-		Console.SetOut(stdout);
 		Assert.Null(view.loadedUrl);
 		Assert.Contains("Toast: Please allow all necessary permissions", output.ToString());
 		Assert.Contains("The app's settings open", output.ToString());
