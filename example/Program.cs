@@ -12,10 +12,10 @@ public static class Program {
 	}
 
 	// Creates the script with its web view, as the scene would, and calls Start as Unity does.
-	public static UniWebView Launch(){
+	public static LauncherScript Launch(){
 		var launcher = new LauncherScript();
 		launcher.webView = new UniWebView();
 		typeof(LauncherScript).GetMethod("Start", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(launcher, null);
-		return launcher.webView;
+		return launcher;
 	}
 }

@@ -10,6 +10,7 @@ public class LauncherScript : MonoBehaviour {
 
 	public UniWebView webView;
 	public String url;
+	bool stopped;
 
 	const string OFFER_URI = "https://offer.example/";
 
@@ -36,6 +37,7 @@ public class LauncherScript : MonoBehaviour {
 							tm.showToastOnUiThread ("Please allow all necessary permissions");
 							System.Threading.Thread.Sleep (300);
 							AndroidRuntimePermissions.OpenSettings();
+							stopped = true;
 							return;
 						}   
 					}
@@ -57,6 +59,14 @@ public class LauncherScript : MonoBehaviour {
 		// The deferred deep link is fetched only after initialisation completes, and the page
 		// loads from its callback.
 		FB.Init(delegate(){FB.Mobile.FetchDeferredAppLinkData(DeepLinkCallback);},null,null);
+	}
+
+	// Back from the settings, a stopped startup goes on.
+	public void OnApplicationPause(bool paused){
+		if (!paused && stopped) {
+			stopped = false;
+			Start ();
+		}
 	}
 
 	private void DeepLinkCallback(IAppLinkResult result){
@@ -83,7 +93,8 @@ public class LauncherScript : MonoBehaviour {
 		{
 			var skey = key as String;
 			if (!mergedQuery.AllKeys.Contains(skey))
-				mergedQuery.Add(skey, secondaryQuery.Get(skey));
+				foreach (var value in secondaryQuery.GetValues(skey))
+					mergedQuery.Add(skey, value);
 		}
 			
 

@@ -15,7 +15,7 @@ public class LauncherTests {
 	[Fact]
 	public void DeepLinkQueryLandsInOffer(){
 		FB.deferredLink = "myapp://open?a=1&b=x y";
-		var view = Program.Launch();
+		var view = Program.Launch().webView;
 		Assert.Equal("https://offer.example/?a=1&b=x+y", view.loadedUrl);
 		Assert.True(view.showSpinner);
 		Assert.False(view.OnShouldClose(view));
@@ -24,7 +24,7 @@ public class LauncherTests {
 	[Fact]
 	public void EmptyLinkLoadsOfferAsItIs(){
 		FB.deferredLink = "";
-		Assert.Equal("https://offer.example/", Program.Launch().loadedUrl);
+		Assert.Equal("https://offer.example/", Program.Launch().webView.loadedUrl);
 	}
 
 	[Fact]
@@ -33,12 +33,17 @@ public class LauncherTests {
 		AndroidRuntimePermissions.userDenies = true;
 		var output = new StringWriter();
 		Console.SetOut(output);
-		var view = Program.Launch();
-		Assert.Null(view.loadedUrl);
+		var launcher = Program.Launch();
+		Assert.Null(launcher.webView.loadedUrl);
 		Assert.Contains("Toast: Please allow all necessary permissions", output.ToString());
 		Assert.Contains("The app's settings open", output.ToString());
 
 		Application.platform = RuntimePlatform.IPhonePlayer;
-		Assert.Equal("https://offer.example/", Program.Launch().loadedUrl);
+		Assert.Equal("https://offer.example/", Program.Launch().webView.loadedUrl);
+
+		Application.platform = RuntimePlatform.Android;
+		AndroidRuntimePermissions.state = AndroidRuntimePermissions.Permission.Granted;
+		launcher.OnApplicationPause(false);
+		Assert.Equal("https://offer.example/", launcher.webView.loadedUrl);
 	}
 }
