@@ -89,12 +89,11 @@ public class LauncherScript : MonoBehaviour {
 		// "a=1&b=3".
 		var mergedQuery = new NameValueCollection(mainQuery);
 
-		foreach (var key in secondaryQuery)
+		foreach (string key in secondaryQuery)
 		{
-			var skey = key as String;
-			if (!mergedQuery.AllKeys.Contains(skey))
-				foreach (var value in secondaryQuery.GetValues(skey))
-					mergedQuery.Add(skey, value);
+			if (!mergedQuery.AllKeys.Contains(key))
+				foreach (var value in secondaryQuery.GetValues(key))
+					mergedQuery.Add(key, value);
 		}
 			
 
